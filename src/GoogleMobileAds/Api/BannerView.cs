@@ -1,0 +1,9 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// A banner ad view.
+    /// </summary>
+    public class BannerView
+    {
+    }
+}
