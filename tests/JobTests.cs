@@ -7,33 +7,15 @@ public class JobTests
 	const string Android = "--platform Android --language English";
 	const string Editor = "--platform WindowsEditor --language English";
 
-	// Clicks the form's five fields in turn and types a value into each.
-	static string[] Fill(params string[] values)
+	// Clicks the form's fields in turn and types a value into each: two commands a field.
+	static string Fill(params string[] values)
 	{
-		string[] commands = new string[values.Length * 2];
+		string[] commands = new string[values.Length];
 		for (int i = 0; i < values.Length; i++)
 		{
-			commands[2 * i] = "click " + (9 + i);
-			commands[2 * i + 1] = "type " + values[i];
+			commands[i] = "click " + (9 + i) + "\ntype " + values[i];
 		}
-		return commands;
-	}
-
-	static string[] Join(params object[] parts)
-	{
-		var commands = new System.Collections.Generic.List<string>();
-		foreach (object part in parts)
-		{
-			if (part is string[])
-			{
-				commands.AddRange((string[])part);
-			}
-			else
-			{
-				commands.Add((string)part);
-			}
-		}
-		return commands.ToArray();
+		return string.Join("\n", commands);
 	}
 
 	[Fact]
@@ -76,7 +58,7 @@ public class JobTests
 	[Fact]
 	public void FormOnAndroidUsesNumberPadSavesAndRefills()
 	{
-		var steps = App.Steps(Android, Join("click 2", Fill("5", "3", "6", "0", "2"), "click 8", "click 15", "click 5", "click 14"));
+		var steps = App.Steps(Android, "click 2", Fill("5", "3", "6", "0", "2"), "click 8", "click 15", "click 5", "click 14");
 		Assert.Contains("7 label \"sound\"\n8 button \"on\"\n9 button \"sec.\"\n10 button \"sec.\"\n11 button \"sec.\"\n12 button \"sec.\"\n13 button \"min.\"\n", steps[1]);
 		Assert.Contains("9 button \"5\"\n10 button \"sec.\"", steps[3]);
 		Assert.Contains("8 button \"off\"\n", steps[12]);
@@ -96,8 +78,8 @@ public class JobTests
 	[Fact]
 	public void BannerShowsTheMessageOfEachBadInput()
 	{
-		var steps = App.Steps(Editor, Join("click 2", Fill("0", "0", "0", "0", "0"), "click 15", "wait 4",
-			Fill("5"), "click 15", "wait 3", Fill("5", "0", "5"), "click 15", "wait 3"));
+		var steps = App.Steps(Editor, "click 2", Fill("0", "0", "0", "0", "0"), "click 15", "wait 4",
+			Fill("5"), "click 15", "wait 3", Fill("5", "0", "5"), "click 15", "wait 3");
 		Assert.Contains("16 box \"all values must not be equal to zero\"", steps[12]);
 		Assert.DoesNotContain("box", steps[13]);
 		Assert.Contains("16 box \"breath and exhale should not be equal to zero\"", steps[16]);
@@ -111,7 +93,7 @@ public class JobTests
 	[Fact]
 	public void FormatBannerHoldsTheFormUntilItsTimeIsOver()
 	{
-		var steps = App.Steps(Android, Join("click 2", "click 15", Fill("1", "0", "1", "0", "1"), "click 15", "wait 3", "wait 1", "click 15"));
+		var steps = App.Steps(Android, "click 2", "click 15", Fill("1", "0", "1", "0", "1"), "click 15", "wait 3", "wait 1", "click 15");
 		Assert.Contains("16 box \"enter only numbers\"", steps[2]);
 		Assert.Contains("16 box \"enter only numbers\"", steps[13]);
 		Assert.Contains("16 box \"enter only numbers\"", steps[14]);
@@ -122,8 +104,8 @@ public class JobTests
 	[Fact]
 	public void SessionRunsThePhasesWithSoundsUntilTheEnd()
 	{
-		var steps = App.Steps(Android, Join("click 2", Fill("4", "2", "6", "3", "1"), "click 15",
-			"click 6", "wait 4.5", "wait 2", "wait 6", "wait 3", "click 6", "wait 2", "click 6", "wait 45", "click 6", "click 5"));
+		var steps = App.Steps(Android, "click 2", Fill("4", "2", "6", "3", "1"), "click 15",
+			"click 6", "wait 4.5", "wait 2", "wait 6", "wait 3", "click 6", "wait 2", "click 6", "wait 45", "click 6", "click 5");
 		Assert.Contains("1 label \"1:00\"\n2 button \"phaseTexture1\"\n3 label \"0:04\"\n4 label \"inhale\"\n5 button \"stop\"\n6 button \"play\"\n", steps[12]);
 		Assert.StartsWith("sound chronometerSound\nsound nextPhaseSound\nsound startAndEndSound\n== level1\n1 label \"1:00\"", steps[13]);
 		Assert.Contains("6 button \"pause\"", steps[13]);
@@ -143,8 +125,8 @@ public class JobTests
 	[Fact]
 	public void SessionSkipsZeroHoldsPlaysNoSoundWhenOffAndEscapeLeaves()
 	{
-		var steps = App.Steps(Android, Join("click 2", Fill("1", "0", "1", "0", "1"), "click 8", "click 15",
-			"click 6", "wait 1.5", "wait 1", "key Escape"));
+		var steps = App.Steps(Android, "click 2", Fill("1", "0", "1", "0", "1"), "click 8", "click 15",
+			"click 6", "wait 1.5", "wait 1", "key Escape");
 		Assert.Contains("4 label \"exhale\"", steps[15]);
 		Assert.Contains("3 label \"0:01\"\n4 label \"inhale\"", steps[16]);
 		Assert.DoesNotMatch("(?m)^sound ", string.Join("", steps));
