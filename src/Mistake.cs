@@ -69,8 +69,8 @@ public class Mistake : MonoBehaviour {
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake1 , mistakeStile);
 							// OnGUI runs several times per frame (layout plus events), so the
-							// timer falls faster than real time.
-							mistakeTimer -= 1*Time.deltaTime;
+							// timer falls only in the one repaint of each frame.
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
 							// Clearing code lets the next press of Start report a new error. Until
@@ -83,7 +83,7 @@ public class Mistake : MonoBehaviour {
 				case (2): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake2 , mistakeStile);
-							mistakeTimer -= 1*Time.deltaTime;
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
 							code = 0;
@@ -94,7 +94,7 @@ public class Mistake : MonoBehaviour {
 				case (3): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake3 , mistakeStile);
-							mistakeTimer -= 1*Time.deltaTime;
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
 							code = 0;
@@ -105,7 +105,7 @@ public class Mistake : MonoBehaviour {
 				case (4): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake4 , mistakeStile);
-							mistakeTimer -= 1*Time.deltaTime;
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
 							code = 0;
@@ -116,7 +116,7 @@ public class Mistake : MonoBehaviour {
 				case (5): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake5 , mistakeStile);
-							mistakeTimer -= 1*Time.deltaTime;
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
 							code = 0;

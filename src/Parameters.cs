@@ -214,11 +214,13 @@ public class Parameters : MonoBehaviour {
 				value5 = int.Parse(str5);
 			}
 			catch(System.FormatException){
-				// A format error is only recorded if no other message is being shown.
-				if(Mistake.code == 0)
-				{
-					Mistake.code = 1;
-				}
+				// A format error is always recorded, over any other message being shown, so the
+				// checks below never pass on the old values of the fields that did not parse.
+				Mistake.code = 1;
+			}
+			catch(System.OverflowException){
+				// The number pad has no length limit: a number too large for an int is a format error too.
+				Mistake.code = 1;
 			}
 			
 			// A format error shown from an earlier press also blocks these checks until the banner

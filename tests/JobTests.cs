@@ -99,6 +99,11 @@ public class JobTests
 		Assert.Contains("16 box \"enter only numbers\"", steps[14]);
 		Assert.DoesNotContain("box", steps[15]);
 		Assert.Contains("== level1\n", steps[16]);
+		// A field that is not a number while another message shows is still a format error.
+		steps = App.Steps(Editor, "click 2", Fill("0", "0", "1", "0", "1"), "click 15", Fill("1", "0", "1", "0", "x"), "click 15");
+		Assert.Contains("16 box \"breath and exhale should not be equal to zero\"", steps[12]);
+		Assert.Contains("== parameters\n", steps[23]);
+		Assert.Contains("16 box \"enter only numbers\"", steps[23]);
 	}
 
 	[Fact]

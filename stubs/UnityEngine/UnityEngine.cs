@@ -154,6 +154,19 @@ namespace UnityEngine
 		public static float deltaTime { get { return 0.02f; } }
 	}
 
+	public enum EventType
+	{
+		Repaint
+	}
+
+	// The player calls OnGUI once a frame, and that call is the frame's repaint.
+	public class Event
+	{
+		public EventType type;
+
+		public static Event current = new Event { type = EventType.Repaint };
+	}
+
 	// Kept in memory for the run.
 	public static class PlayerPrefs
 	{
