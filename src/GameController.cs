@@ -307,7 +307,7 @@ public class GameController : MonoBehaviour
 
 
 		// Shows time remaining, e.g. 300 minus 125 elapsed gives "2:55".
-		GUI.Label(new Rect(xs*0.1f, ys*0.6f, xs*0.8f, ys*0.1f),string.Empty + ReturnTime((int)sense5 - (int)totalTimer), totalTimerStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.6f, xs*0.8f, ys*0.1f),ReturnTime((int)sense5 - (int)totalTimer), totalTimerStyle);
 
 
 
@@ -316,24 +316,24 @@ public class GameController : MonoBehaviour
 			
 		case(1):		
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture1,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),string.Empty + ReturnTime((int)z1 - (int)q), phaseTimerStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),string.Empty + breath, phaseStyle);  
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z1 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),breath, phaseStyle);  
 			break;
 		case(2):
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture2,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),string.Empty + ReturnTime((int)z2 - (int)q), phaseTimerStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),string.Empty + hold, phaseStyle);  
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z2 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),hold, phaseStyle);  
 			break;
 		case(3):
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture3,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),string.Empty + ReturnTime((int)z3 - (int)q), phaseTimerStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),string.Empty + exhale, phaseStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z3 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),exhale, phaseStyle);
 			break;
 		// Phase 4 reuses the hold label and icon of phase 2.
 		case(4):
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture2,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),string.Empty + ReturnTime((int)z4 - (int)q), phaseTimerStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),string.Empty + hold, phaseStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z4 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),hold, phaseStyle);
 			break;
 		default:
 			GUI.Label(new Rect(xs*0.1f, ys*0.7f, xs*0.8f, ys*0.1f),"none", phaseStyle);  

@@ -111,7 +111,7 @@ public class Info : MonoBehaviour {
 		// Measured at the same width the Box uses in OnGUI (79% of the screen), so the scroll
 		// range fits the wrapped text exactly. Changing either width without the other clips or
 		// pads the text.
-		asd = textStyle.CalcHeight(new GUIContent(string.Empty + innerText), xs * 0.79f);
+		asd = textStyle.CalcHeight(new GUIContent(innerText), xs * 0.79f);
 	}
 	
 	// Update is called once per frame

@@ -61,7 +61,7 @@ public class Main : MonoBehaviour {
 	
 	void OnGUI () {
 				
-		GUI.Label(new Rect(xs*0.1f, ys*0.1f, xs*0.8f, ys*0.3f), string.Empty + title, textStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.1f, xs*0.8f, ys*0.3f), title, textStyle);
 		
 		if(GUI.Button(new Rect(xs*0.1f,ys*0.75f,xs*0.3f,ys*0.3f), start, buttonStyle))
 		{

@@ -67,7 +67,7 @@ public class Mistake : MonoBehaviour {
 			{
 				case (1): if(mistakeTimer > 0)
 						{
-							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake1 , mistakeStile);
+							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake1 , mistakeStile);
 							// OnGUI runs several times per frame (layout plus events), so the
 							// timer falls only in the one repaint of each frame.
 							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
@@ -82,7 +82,7 @@ public class Mistake : MonoBehaviour {
 				
 				case (2): if(mistakeTimer > 0)
 						{
-							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake2 , mistakeStile);
+							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake2 , mistakeStile);
 							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
@@ -93,7 +93,7 @@ public class Mistake : MonoBehaviour {
 				
 				case (3): if(mistakeTimer > 0)
 						{
-							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake3 , mistakeStile);
+							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake3 , mistakeStile);
 							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
@@ -104,7 +104,7 @@ public class Mistake : MonoBehaviour {
 						
 				case (4): if(mistakeTimer > 0)
 						{
-							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake4 , mistakeStile);
+							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake4 , mistakeStile);
 							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{
@@ -115,7 +115,7 @@ public class Mistake : MonoBehaviour {
 				
 				case (5): if(mistakeTimer > 0)
 						{
-							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), string.Empty + mistake5 , mistakeStile);
+							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake5 , mistakeStile);
 							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
 						}
 						else{

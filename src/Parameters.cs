@@ -108,11 +108,11 @@ public class Parameters : MonoBehaviour {
 		
 		// These defaults are the unit text, such as "sec.", and not a number, so pressing Start
 		// without editing fails to parse and shows error 1.
-		if(str1 == string.Empty){ str1 = string.Empty + sec; }
-		if(str2 == string.Empty){ str2 = string.Empty + sec; }
-		if(str3 == string.Empty){ str3 = string.Empty + sec; }
-		if(str4 == string.Empty){ str4 = string.Empty + sec; }
-		if(str5 == string.Empty){ str5 = string.Empty + min; }
+		if(str1 == string.Empty){ str1 = sec; }
+		if(str2 == string.Empty){ str2 = sec; }
+		if(str3 == string.Empty){ str3 = sec; }
+		if(str4 == string.Empty){ str4 = sec; }
+		if(str5 == string.Empty){ str5 = min; }
 	}
 	
 	// Update is called once per frame
@@ -141,14 +141,14 @@ public class Parameters : MonoBehaviour {
 		
 		GUI.Label(new Rect(xs*0.2f, ys*0.08f, xs*0.6f, ys*0.1f), parameters, TitleStyle);
 		
-		GUI.Label(new Rect(xs*0.1f, ys*0.19f, xs*0.3f, ys*0.08f), string.Empty + breath, parametersStyle);
-		GUI.Label(new Rect(xs*0.1f, ys*0.27f, xs*0.3f, ys*0.08f), string.Empty + hold, parametersStyle);
-		GUI.Label(new Rect(xs*0.1f, ys*0.35f, xs*0.3f, ys*0.08f), string.Empty + exhale, parametersStyle);
-		GUI.Label(new Rect(xs*0.1f, ys*0.43f, xs*0.3f, ys*0.08f), string.Empty + hold, parametersStyle);
-		GUI.Label(new Rect(xs*0.1f, ys*0.51f, xs*0.3f, ys*0.08f), string.Empty + runtime, parametersStyle);
-		GUI.Label(new Rect(xs*0.1f, ys*0.59f, xs*0.3f, ys*0.08f), string.Empty + sound, parametersStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.19f, xs*0.3f, ys*0.08f), breath, parametersStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.27f, xs*0.3f, ys*0.08f), hold, parametersStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.35f, xs*0.3f, ys*0.08f), exhale, parametersStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.43f, xs*0.3f, ys*0.08f), hold, parametersStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.51f, xs*0.3f, ys*0.08f), runtime, parametersStyle);
+		GUI.Label(new Rect(xs*0.1f, ys*0.59f, xs*0.3f, ys*0.08f), sound, parametersStyle);
 		
-		if(GUI.Button(new Rect(xs*0.6f, ys*0.59f, xs*0.3f, ys*0.08f), string.Empty + soundON, EditFieldStyle))
+		if(GUI.Button(new Rect(xs*0.6f, ys*0.59f, xs*0.3f, ys*0.08f), soundON, EditFieldStyle))
 		{
 			if(soundON == "on")
 			{
