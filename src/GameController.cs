@@ -167,7 +167,7 @@ public class GameController : MonoBehaviour
 		{
 			// The phase checks below run in order, so a phase change takes effect in the same
 			// frame and the new phase also gets this frame's time.
-			t = 1f * Time.deltaTime;
+			t = Time.deltaTime;
 
 			//1'st phase of  loop
 			if(phaseNumber == 1)

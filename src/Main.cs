@@ -37,7 +37,7 @@ public class Main : MonoBehaviour {
 		
 		// Keeps the screen on for the whole app, so a timed session is not cut off by the display
 		// dimming.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

@@ -70,7 +70,7 @@ public class Mistake : MonoBehaviour {
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake1 , mistakeStile);
 							// OnGUI runs several times per frame (layout plus events), so the
 							// timer falls only in the one repaint of each frame.
-							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= Time.deltaTime; }
 						}
 						else{
 							// Clearing code lets the next press of Start report a new error. Until
@@ -83,7 +83,7 @@ public class Mistake : MonoBehaviour {
 				case (2): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake2 , mistakeStile);
-							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= Time.deltaTime; }
 						}
 						else{
 							code = 0;
@@ -94,7 +94,7 @@ public class Mistake : MonoBehaviour {
 				case (3): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake3 , mistakeStile);
-							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= Time.deltaTime; }
 						}
 						else{
 							code = 0;
@@ -105,7 +105,7 @@ public class Mistake : MonoBehaviour {
 				case (4): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake4 , mistakeStile);
-							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= Time.deltaTime; }
 						}
 						else{
 							code = 0;
@@ -116,7 +116,7 @@ public class Mistake : MonoBehaviour {
 				case (5): if(mistakeTimer > 0)
 						{
 							GUI.Box(new Rect(xs*0.1f, ys*0.35f, xs*0.8f, ys*0.3f), mistake5 , mistakeStile);
-							if(Event.current.type == EventType.Repaint){ mistakeTimer -= 1*Time.deltaTime; }
+							if(Event.current.type == EventType.Repaint){ mistakeTimer -= Time.deltaTime; }
 						}
 						else{
 							code = 0;
