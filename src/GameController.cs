@@ -41,9 +41,6 @@ public class GameController : MonoBehaviour
 	private int phaseNumber;
 	private bool playNextPhaseSound;
 
-	//temporary variables
-	private float t;
-
 	//styles
 	public GUIStyle totalTimerStyle;
 	public GUIStyle phaseStyle;
@@ -167,14 +164,12 @@ public class GameController : MonoBehaviour
 		{
 			// The phase checks below run in order, so a phase change takes effect in the same
 			// frame and the new phase also gets this frame's time.
-			t = Time.deltaTime;
-
 			//1'st phase of  loop
 			if(phaseNumber == 1)
 			{
-				q = q + t;
+				q = q + Time.deltaTime;
 
-				sense1 = sense1 - t;
+				sense1 = sense1 - Time.deltaTime;
 
 				if(sense1< 0)
 				{
@@ -194,9 +189,9 @@ public class GameController : MonoBehaviour
 			//2'nd phase of  loop
 			if(phaseNumber == 2)
 			{
-				q = q + t;
+				q = q + Time.deltaTime;
 
-				sense2 = sense2 - t;
+				sense2 = sense2 - Time.deltaTime;
 				
 				if(sense2< 0)
 				{
@@ -211,9 +206,9 @@ public class GameController : MonoBehaviour
 			//3'rd phase of loop
 			if(phaseNumber == 3)
 			{
-				q = q + t;
+				q = q + Time.deltaTime;
 
-				sense3 = sense3 - t;
+				sense3 = sense3 - Time.deltaTime;
 				
 				if(sense3 < 0)
 				{
@@ -241,9 +236,9 @@ public class GameController : MonoBehaviour
 			//4'rd phase of loop
 			if(phaseNumber == 4)
 			{
-				q = q + t;
+				q = q + Time.deltaTime;
 
-				sense4 = sense4 - t;
+				sense4 = sense4 - Time.deltaTime;
 				
 				if(sense4< 0)
 				{
@@ -283,7 +278,7 @@ public class GameController : MonoBehaviour
 				chronometerSoundCount++;
 			}
 
-			totalTimer = totalTimer + t;
+			totalTimer = totalTimer + Time.deltaTime;
 		}
 
 
