@@ -26,7 +26,7 @@ public class Info : MonoBehaviour {
 	/// <summary>
 	/// Pixel height of the laid-out help text, used as the scroll view's content height.
 	/// </summary>
-	private float asd;
+	private float textHeight;
 	
 	// Use this for initialization
 	void Start() {
@@ -111,7 +111,7 @@ public class Info : MonoBehaviour {
 		// Measured at the same width the Box uses in OnGUI (79% of the screen), so the scroll
 		// range fits the wrapped text exactly. Changing either width without the other clips or
 		// pads the text.
-		asd = textStyle.CalcHeight(new GUIContent(innerText), xs * 0.79f);
+		textHeight = textStyle.CalcHeight(new GUIContent(innerText), xs * 0.79f);
 	}
 	
 	// Update is called once per frame
@@ -145,9 +145,9 @@ public class Info : MonoBehaviour {
 		
 		// The view is 0.9 of the screen wide but the content only 0.79, so only vertical scrolling
 		// happens. The leftover width holds the scrollbar.
-		scrollViewVector = GUI.BeginScrollView (new Rect (xs * 0.1f, ys * 0.1f, xs * 0.9f, ys * 0.6f), scrollViewVector, new Rect (0, 0, xs * 0.79f, asd));
+		scrollViewVector = GUI.BeginScrollView (new Rect (xs * 0.1f, ys * 0.1f, xs * 0.9f, ys * 0.6f), scrollViewVector, new Rect (0, 0, xs * 0.79f, textHeight));
 
-		GUI.Box (new Rect(0, 0, xs*0.79f,asd),
+		GUI.Box (new Rect(0, 0, xs*0.79f,textHeight),
 		         innerText, textStyle);
 		
 		GUI.EndScrollView ();
