@@ -62,15 +62,15 @@ public class GameController : MonoBehaviour
 	private string exhale;
 	private bool timeIsOff;
 
-	private float q;
+	private float phaseTime;
 
 	/// <summary>
 	/// Full phase durations kept for the on-screen countdowns while sense1 to sense4 run down.
 	/// </summary>
-	private float z1;
-	private float z2;
-	private float z3;
-	private float z4;
+	private float phase1Duration;
+	private float phase2Duration;
+	private float phase3Duration;
+	private float phase4Duration;
 
 	private bool startAndEndSoundisPlayed;
 	private string soundON;
@@ -94,10 +94,10 @@ public class GameController : MonoBehaviour
 		sense5 = PlayerPrefs.GetInt ("sense5");
 		soundON = PlayerPrefs.GetString ("soundON");
 
-		z1 = sense1;
-		z2 = sense2;
-		z3 = sense3;
-		z4 = sense4;
+		phase1Duration = sense1;
+		phase2Duration = sense2;
+		phase3Duration = sense3;
+		phase4Duration = sense4;
 
 		// Session length is stored in minutes; 5 becomes 300 seconds.
 		sense5 = sense5 * 60;
@@ -107,7 +107,7 @@ public class GameController : MonoBehaviour
 		timerIsRunning = false;
 		totalTimer = 0;
 		chronometerSoundCount = 0;
-		q = 0;
+		phaseTime = 0;
 		startAndEndSoundisPlayed = false;
 
 		phaseNumber = 1;
@@ -167,7 +167,7 @@ public class GameController : MonoBehaviour
 			//1'st phase of  loop
 			if(phaseNumber == 1)
 			{
-				q = q + Time.deltaTime;
+				phaseTime = phaseTime + Time.deltaTime;
 
 				sense1 = sense1 - Time.deltaTime;
 
@@ -179,7 +179,7 @@ public class GameController : MonoBehaviour
 					else
 						phaseNumber = 3;
 
-					q = 0;
+					phaseTime = 0;
 
 					playNextPhaseSound = true;
 				}
@@ -189,14 +189,14 @@ public class GameController : MonoBehaviour
 			//2'nd phase of  loop
 			if(phaseNumber == 2)
 			{
-				q = q + Time.deltaTime;
+				phaseTime = phaseTime + Time.deltaTime;
 
 				sense2 = sense2 - Time.deltaTime;
 				
 				if(sense2< 0)
 				{
 					phaseNumber = 3;
-					q = 0;
+					phaseTime = 0;
 
 					playNextPhaseSound = true;
 				}
@@ -206,7 +206,7 @@ public class GameController : MonoBehaviour
 			//3'rd phase of loop
 			if(phaseNumber == 3)
 			{
-				q = q + Time.deltaTime;
+				phaseTime = phaseTime + Time.deltaTime;
 
 				sense3 = sense3 - Time.deltaTime;
 				
@@ -227,7 +227,7 @@ public class GameController : MonoBehaviour
 						sense4 = Parameters.value4;
 					}
 									
-					q = 0;
+					phaseTime = 0;
 
 					playNextPhaseSound = true;
 				}
@@ -236,14 +236,14 @@ public class GameController : MonoBehaviour
 			//4'rd phase of loop
 			if(phaseNumber == 4)
 			{
-				q = q + Time.deltaTime;
+				phaseTime = phaseTime + Time.deltaTime;
 
 				sense4 = sense4 - Time.deltaTime;
 				
 				if(sense4< 0)
 				{
 					phaseNumber = 1;
-					q = 0;
+					phaseTime = 0;
 
 					playNextPhaseSound = true;
 
@@ -311,23 +311,23 @@ public class GameController : MonoBehaviour
 			
 		case(1):		
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture1,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z1 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)phase1Duration - (int)phaseTime), phaseTimerStyle);
 			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),breath, phaseStyle);  
 			break;
 		case(2):
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture2,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z2 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)phase2Duration - (int)phaseTime), phaseTimerStyle);
 			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),hold, phaseStyle);  
 			break;
 		case(3):
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture3,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z3 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)phase3Duration - (int)phaseTime), phaseTimerStyle);
 			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),exhale, phaseStyle);
 			break;
 		// Phase 4 reuses the hold label and icon of phase 2.
 		case(4):
 			GUI.Button(new Rect(xs*0.2f, ys*0.1f, xs*0.6f, ys*0.5f), phaseTexture2,phaseIconStyle);
-			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)z4 - (int)q), phaseTimerStyle);
+			GUI.Label(new Rect(xs*0.1f, ys*0.3f, xs*0.8f, ys*0.05f),ReturnTime((int)phase4Duration - (int)phaseTime), phaseTimerStyle);
 			GUI.Label(new Rect(xs*0.1f, ys*0.2f, xs*0.8f, ys*0.1f),hold, phaseStyle);
 			break;
 		default:
