@@ -1,8 +1,8 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// One test a job of the app, each through the started program, then the rules the jobs rest on.
-public class JobTests
+// One test for each thing the app does, through the started program, then the rules these rest on.
+public class AppTests
 {
 	const string Android = "--platform Android --language English";
 	const string Editor = "--platform WindowsEditor --language English";
