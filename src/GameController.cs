@@ -372,16 +372,13 @@ public class GameController : MonoBehaviour
 	string ReturnTime (int timeInSeconds)
 	{
 
-		string total;
-		string tis = string.Empty + timeInSeconds%60;
+		string seconds = string.Empty + timeInSeconds%60;
 
-		if(tis.Length == 1)
+		if(seconds.Length == 1)
 		{
-			tis = "0" + tis;
+			seconds = "0" + seconds;
 		}
 		
-		total = string.Empty + timeInSeconds/60+ ":" + tis;
-		
-		return(total);
+		return(string.Empty + timeInSeconds/60+ ":" + seconds);
 	}
 }
